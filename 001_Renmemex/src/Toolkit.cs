@@ -1,0 +1,831 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace Renmemex
+{
+	public class Toolkit
+	{
+		public static bool FLAG_DB_OPEN = false;
+
+		public static Dictionary<int,string> Srl;
+		public static Dictionary<int,string> Idx;
+		public static Dictionary<int,string> Eng;
+		public static Dictionary<int,string> Frq;
+		public static Dictionary<int,string> Cls1;
+		public static Dictionary<int,string> Cls2;
+		public static Dictionary<int,string> Crc;
+		public static Dictionary<int,string> Hnt;
+		public static Dictionary<int,string> Fmt;
+
+		public static Dictionary<string,int> Lst;
+		public static Dictionary<int,string> rLst;
+		public static Dictionary<string,int> Serial2Index;
+		public static Dictionary<int,string> Index2Serial;
+		public static List<string> wordList;
+
+		private static byte[] ByteArray;
+		private static byte[] ByteArray2;
+		private static Stream inFile3;
+		private static Stream inFile2;
+		private static Stream inFile;
+		public static int maxDictionary;
+		public static int tmppointer;
+
+		public static int maxl_srl=0;
+		public static int maxl_idx=0;
+		public static int maxl_eng=0;
+		public static int maxl_frq=0;
+		public static int maxl_cls1=0;
+		public static int maxl_cls2=0;
+		public static int maxl_crc=0;
+		public static int maxl_hnt=0;
+		public static int maxl_fmt=0;
+
+		public static int RecordSize = 1023;
+		public  static int RecordSize2 = 31;
+
+		public static int saveIndex = -1;
+		public static int FLAG_NEWENTRY = 0;
+		public static char[] cWhiteSpace = new char[] {'\n','\t'};
+		public static string language = "undef";
+		public static string tb = ("default");
+		public static string[] saveTemp = new string[10];
+
+		public static bool IsAllDigits(string sRaw)
+		{
+			if(sRaw==null) return false;
+			if(sRaw.Length==0) return false;
+			string s=sRaw.Trim();
+			if(s.Length==0) return false;
+			for(int inx=0;inx<s.Length;++inx)
+			{
+				if(!Char.IsDigit(s[inx])) return false;
+			}
+			return true;
+		}
+		public static void DbLoadData(string langua)
+		{
+			if(FLAG_DB_OPEN) return;
+			FLAG_DB_OPEN = true;
+			
+			string tmpSplit;
+
+			string[] parameter;
+			int cnt=0;
+			int count;
+			int rl;
+			int inx;
+			string w;
+			int i;
+			int j2;
+			string snum;
+
+			UTF8Encoding temp = new UTF8Encoding(); 
+			maxl_srl=0;
+			maxl_cls2=maxl_cls1=maxl_frq=maxl_eng=maxl_idx=0;
+			maxl_fmt=maxl_hnt=maxl_crc=0;
+
+			language = Form1.language;
+			PLS.openLangDefinition(language);
+
+
+			if(langua==language) return;
+			language = langua;
+			
+			Srl = new Dictionary<int,string>();
+			Idx = new Dictionary<int,string>();
+			Eng = new Dictionary<int,string>();
+			Frq = new Dictionary<int,string>();
+			Cls1 = new Dictionary<int,string>();
+			Cls2 = new Dictionary<int,string>();
+			Crc = new Dictionary<int,string>();
+			Hnt = new Dictionary<int,string>();
+			Fmt = new Dictionary<int,string>();
+
+			Lst = new Dictionary<string,int>();
+			rLst = new Dictionary<int,string>();
+			Serial2Index = new Dictionary<string,int>();
+			Index2Serial = new Dictionary<int,string>();
+			wordList=new List<string>();
+			ByteArray=new byte[RecordSize+1];
+			inFile=new FileStream(Form1.PATH+"db/"+langua+"/master/database.db",
+			                      FileMode.Open,
+			                      FileAccess.ReadWrite);
+			count=(int)inFile.Length;
+			rl=count / (RecordSize + 1);
+			if(inFile.Length<=RecordSize)
+			{
+				inFile.Close();
+				maxDictionary=0;
+				FLAG_DB_OPEN = false;
+				return;
+			}
+			Console.WriteLine("Loading Database A");
+			for(inx=0;inx<rl;++inx)
+			{
+				inFile.Seek(cnt,SeekOrigin.Begin);
+				inFile.Read(ByteArray,0,RecordSize+1);
+				cnt+=(RecordSize+1);
+				w=temp.GetString(ByteArray);
+				parameter=w.Split('\t');
+				try
+				{
+					Srl.Remove(inx);
+					Idx.Remove(inx);
+					Eng.Remove(inx);
+					Frq.Remove(inx);
+					Cls1.Remove(inx);
+					Cls2.Remove(inx);
+					Crc.Remove(inx);
+					Hnt.Remove(inx);
+					Fmt.Remove(inx);
+				}
+				catch {}
+				if(parameter[0].Length>maxl_srl) maxl_srl=parameter[0].Length;
+				if(parameter[1].Length>maxl_idx) maxl_idx=parameter[1].Length;
+				if(parameter[2].Length>maxl_eng) maxl_eng=parameter[2].Length;
+				if(parameter[3].Length>maxl_frq) maxl_frq=parameter[3].Length;
+				if(parameter[4].Length>maxl_cls1) maxl_cls1=parameter[4].Length;
+				if(parameter[5].Length>maxl_cls2) maxl_cls2=parameter[5].Length;
+				if(parameter[6].Length>maxl_crc) maxl_crc=parameter[6].Length;
+				if(parameter[7].Length>maxl_hnt) maxl_hnt=parameter[7].Length;
+				if(parameter[8].Length>maxl_fmt) maxl_fmt=parameter[8].Length;
+				Srl.Add(inx,parameter[0]);
+				Idx.Add(inx,parameter[1]);
+				Eng.Add(inx,parameter[2]);
+				Frq.Add(inx,parameter[3]);
+				Cls1.Add(inx,parameter[4]);
+				Crc.Add(inx,parameter[6]);
+				Hnt.Add(inx,parameter[7]);
+				Fmt.Add(inx,parameter[8]);
+				if (PLS.PLS_graphic_flag == 0)
+					tmpSplit = PLS.PLS_Transtable(parameter[1]);
+				else
+					tmpSplit = parameter[1];
+				w=tmpSplit+":"+parameter[1]+":"+parameter[0];
+				try
+				{
+					rLst.Remove(inx);
+					Lst.Remove(w);
+					wordList.Remove(w);
+					Serial2Index.Remove(parameter[0]);
+					Index2Serial.Remove(inx);
+					
+				}
+				catch {}
+				rLst.Add(inx,w);
+				Lst.Add(w,inx);
+				Serial2Index.Add(parameter[0],inx);
+				Index2Serial.Add(inx,parameter[0]);
+				wordList.Add(w);
+				maxDictionary=rl;
+			}
+			wordList.Sort();
+			inFile.Close();
+
+			Console.WriteLine("Loading Database B");
+			inFile2=new FileStream(Form1.PATH+"db/"+langua+"/"+tb+"/profile.db",
+			                      FileMode.Open,
+			                      FileAccess.ReadWrite);
+			count=(int)inFile2.Length;
+			j2=count / (RecordSize2 + 1);
+			cnt=0;
+			ByteArray2=new byte[RecordSize2+1];
+			for(inx=0;inx<rl;++inx)
+			{
+				inFile2.Seek(cnt,SeekOrigin.Begin);
+				inFile2.Read(ByteArray2,0,RecordSize2+1);
+				cnt+=(RecordSize2+1);
+				w=temp.GetString(ByteArray2);
+
+				Console.Write("Pre: ");
+				parameter=w.Split('\t');
+				snum=Index2Serial[inx];
+				Console.WriteLine("Sanity Check: Index={0} srl={1} profil={2}",inx.ToString(),snum,parameter[0]);
+				i=Serial2Index[parameter[0]];
+				if(parameter[1].Length>maxl_cls2) maxl_cls2=parameter[1].Length;
+				Cls2.Add(inx,parameter[1]);
+			}
+			inFile2.Close();
+			FLAG_DB_OPEN = false;
+			return;
+		}
+		public static void DbSaveData(int pointer)
+		{
+			string oldkey,w;
+			string[] sp1,scp1,sfp1;int tj,i;
+			string s, tmpChange;
+
+			byte[] aaa;
+			byte[] bbb,bbb2;
+
+			FileStream f;
+			BinaryWriter bw;
+			string fSource;
+			FileInfo fInfo;
+			StreamReader sReader;
+			string data;
+			string[] inmate;
+
+			if(Form1.DEBUG>=1)
+				Console.WriteLine("RecordID "+pointer.ToString());
+
+			if(Form1.DEBUG>=1)
+				Console.WriteLine("DBSAVEDATA 0");
+			saveTemp[0]=RemoveSpecialChars(saveTemp[0], cWhiteSpace);
+			saveTemp[1]=RemoveSpecialChars(saveTemp[1], cWhiteSpace);
+			saveTemp[2]=RemoveSpecialChars(saveTemp[2], cWhiteSpace);
+			saveTemp[3]=RemoveSpecialChars(saveTemp[3], cWhiteSpace);
+			saveTemp[4]=RemoveSpecialChars(saveTemp[4], cWhiteSpace);
+			saveTemp[5]=RemoveSpecialChars(saveTemp[5], cWhiteSpace);
+			saveTemp[6]=RemoveSpecialChars(saveTemp[6], cWhiteSpace);
+			saveTemp[7]=RemoveSpecialChars(saveTemp[7], cWhiteSpace);
+			saveTemp[8]=RemoveSpecialChars(saveTemp[8], cWhiteSpace);
+			
+
+			if(!IsAllDigits(saveTemp[3]))
+			{
+				MessageBox.Show("Invalid Input: Frequency data must be a numeric string.");
+				return;
+			}
+
+			if(!IsAllDigits(saveTemp[5])&&!saveTemp[5].Equals(""))
+			{
+				MessageBox.Show("Invalid Input: Lesson data must be a numeric or an empty string.");
+				return;
+			}
+
+			sp1=saveTemp[6].Split(':');
+			scp1=sp1[0].Split(',');
+			sfp1=sp1[1].Split(',');
+			if(Form1.DEBUG>=1)
+				Console.WriteLine("DBSAVEDATA 1a");
+			for(i=0;i<3;++i)
+			{
+				s=scp1[i];
+				tj=int.Parse(s);
+				if(tj<0) s="00";
+				if(tj<10) { s=tj.ToString();s="0"+s; }
+				if(tj>99) s="99";
+				if(s.Length!=2) s="00";
+				scp1[i]=s;
+				s=sfp1[i];
+				tj=int.Parse(s);
+				if(tj<0) s="00";
+				if(tj<10) { s=tj.ToString();s="0"+s; }
+				if(tj>99) s="99";
+				if(s.Length!=2) s="00";
+				sfp1[i]=s;
+			}
+			if(Form1.DEBUG>=1)
+				Console.WriteLine("DBSAVEDATA 1c");
+			s=sp1[2];
+			tj=int.Parse(s);
+			if(tj<0) s="0";
+			if(tj>9) s="9";
+			if(s.Length!=1) s="0";
+			sp1[2]=s;
+			sp1[0]=String.Join(",",scp1);
+			sp1[1]=String.Join(",",sfp1);
+			saveTemp[6]=String.Join(":",sp1);
+			
+			if(Form1.DEBUG>=1)
+				Console.WriteLine("DBSAVEDATA 1d : "+saveTemp[6]);
+			s=String.Join("\t",saveTemp);
+			
+			aaa=padString(s,RecordSize);
+
+			s=saveTemp[0]+"\t"+saveTemp[5]+"\t";
+			bbb=padString(s,RecordSize2);
+			s=saveTemp[0]+"\t\t";
+			bbb2=padString(s,RecordSize2);
+			if(aaa.Length>RecordSize+1)
+			{
+				MessageBox.Show("Error: Cannot save. Max size of entry must be less than {0} bytes.",RecordSize.ToString());
+				return;
+			}
+			if(bbb.Length>RecordSize2+1)
+			{
+				MessageBox.Show("Error: Cannot save. Max size of profile entry must be less than {0} bytes.",RecordSize2.ToString());
+				return;
+			}
+
+
+			if(Form1.DEBUG>=1)
+				Console.WriteLine("DBSAVEDATA 1f");
+			f=new FileStream(Form1.PATH+"db/"+language+"/master/database.db",
+			                 FileMode.OpenOrCreate,
+			                 FileAccess.ReadWrite);
+			bw = new BinaryWriter(f);	
+			bw.Seek((RecordSize+1)*pointer, SeekOrigin.Begin);
+			bw.Write(aaa);
+			f.Close();
+			if(FLAG_NEWENTRY==1)
+			{
+				fSource = Form1.PATH+"db/"+language+"/textbook_list.txt";
+				fInfo = new FileInfo(fSource);
+				sReader = fInfo.OpenText();
+				data = sReader.ReadLine();
+				sReader.Close();
+				inmate=data.Split(',');
+				foreach(string pnt in inmate)
+				{
+					f=new FileStream(Form1.PATH+"db/"+language+"/"+pnt+"/profile.db",
+					                 FileMode.OpenOrCreate,
+					                 FileAccess.ReadWrite);
+					bw = new BinaryWriter(f);	
+					bw.Seek((RecordSize2+1)*pointer, SeekOrigin.Begin);
+					if(tb.Equals(pnt))
+					{
+						bw.Write(bbb);
+					}
+					else
+					{
+						bw.Write(bbb2);
+					}
+					f.Close();
+				}
+			}
+			else
+			{
+				f=new FileStream(Form1.PATH+"db/"+language+"/"+tb+"/profile.db",
+				                 FileMode.OpenOrCreate,
+				                 FileAccess.ReadWrite);
+				
+				bw = new BinaryWriter(f);	
+				bw.Seek((RecordSize2+1)*pointer, SeekOrigin.Begin);
+				bw.Write(bbb);
+				f.Close();
+			}
+			FLAG_NEWENTRY=0;
+			oldkey=Idx[pointer];
+			
+			Srl.Remove(pointer);
+			Idx.Remove(pointer);
+			Eng.Remove(pointer);
+			Frq.Remove(pointer);
+			Cls1.Remove(pointer);
+			Cls2.Remove(pointer);
+			Crc.Remove(pointer);
+			Hnt.Remove(pointer);
+			Fmt.Remove(pointer);
+			Srl.Add(pointer,saveTemp[0]);
+			Idx.Add(pointer,saveTemp[1]);
+			Eng.Add(pointer,saveTemp[2]);
+			Frq.Add(pointer,saveTemp[3]);
+			Cls1.Add(pointer,saveTemp[4]);
+			Cls2.Add(pointer,saveTemp[5]);
+			Crc.Add(pointer,saveTemp[6]);
+			Hnt.Add(pointer,saveTemp[7]);
+			Fmt.Add(pointer,saveTemp[8]);
+			
+			if (PLS.PLS_graphic_flag == 0)
+				tmpChange = PLS.PLS_Transtable(saveTemp[1]);
+			else
+				tmpChange = saveTemp[1];
+			
+			w=tmpChange+":"+saveTemp[1]+":"+saveTemp[0];
+			string key=rLst[pointer];		
+			rLst.Remove(pointer);
+			Lst.Remove(key);
+			wordList.Remove(key);
+			rLst.Add(pointer,w);
+			Lst.Add(w,pointer);
+			wordList.Add(w);
+			
+			Serial2Index.Remove(saveTemp[0]);
+			Index2Serial.Remove(pointer);
+			Serial2Index.Add(saveTemp[0],pointer);
+			Index2Serial.Add(pointer,saveTemp[0]);
+			
+			if(saveTemp[0].Length>maxl_srl) maxl_srl=saveTemp[0].Length;
+			if(saveTemp[1].Length>maxl_idx) maxl_idx=saveTemp[1].Length;
+			if(saveTemp[2].Length>maxl_eng) maxl_eng=saveTemp[2].Length;
+			if(saveTemp[3].Length>maxl_frq) maxl_frq=saveTemp[3].Length;
+			if(saveTemp[4].Length>maxl_cls1) maxl_cls1=saveTemp[4].Length;
+			if(saveTemp[5].Length>maxl_cls2) maxl_cls2=saveTemp[5].Length;
+			if(saveTemp[6].Length>maxl_crc) maxl_crc=saveTemp[6].Length;
+			if(saveTemp[7].Length>maxl_hnt) maxl_hnt=saveTemp[7].Length;
+			if(saveTemp[8].Length>maxl_fmt) maxl_fmt=saveTemp[8].Length;
+			if(oldkey.Equals(saveTemp[1])) return;
+			wordList.Sort();
+		}
+		public static string SaveEntry()
+		{
+			string tmpChange, s;
+
+			if(Form1.DEBUG>=1)
+				Console.WriteLine("SaveEntry {0}",saveIndex);
+
+			Console.WriteLine("SaveEntry saveIndex=={0} FLAG_NEWENTRY=={1}",saveIndex.ToString(),FLAG_NEWENTRY.ToString());
+			if(!IsAllDigits(saveTemp[3]))
+			{
+				MessageBox.Show("Invalid Input: Frequency data must be a numeric string.");
+				return "FAILED";
+			}
+
+			if(!IsAllDigits(saveTemp[5])&&!saveTemp[5].Equals(""))
+			{
+				MessageBox.Show("Invalid Input: Lesson data must be a numeric or an empty string.");
+				return "FAILED";
+			}
+			
+			if(saveIndex==-1)
+			{
+				if(maxDictionary>=3200)
+				{
+					MessageBox.Show("Sorry, the number of entries in the dictionary cannot exceed 3200.");
+					return "FAILED";
+				}
+				Srl.Add(maxDictionary,saveTemp[0]);
+				Idx.Add(maxDictionary,saveTemp[1]);
+				Eng.Add(maxDictionary,saveTemp[2]);
+				Frq.Add(maxDictionary,saveTemp[3]);
+				Cls1.Add(maxDictionary,saveTemp[4]);
+				Cls2.Add(maxDictionary,saveTemp[5]);
+				Crc.Add(maxDictionary,saveTemp[6]);
+				Hnt.Add(maxDictionary,saveTemp[7]);
+				Fmt.Add(maxDictionary, saveTemp[8]);
+				if (PLS.PLS_graphic_flag == 0)
+					tmpChange = PLS.PLS_Transtable(saveTemp[1]);
+				else
+					tmpChange = saveTemp[1];
+				s=tmpChange+":"+saveTemp[1]+":"+saveTemp[0];
+				rLst.Add(maxDictionary,s);
+				Lst.Add(s,maxDictionary);
+				wordList.Add(s);
+				Serial2Index.Add(saveTemp[0],maxDictionary);
+				Index2Serial.Add(maxDictionary,saveTemp[0]);
+
+
+				FLAG_NEWENTRY=1;
+
+				DbSaveData(maxDictionary);
+				maxDictionary=maxDictionary+1;
+			}
+			else
+			{
+				DbSaveData(saveIndex);			
+			}
+			return "success";
+		}
+		public static void DelEntry()
+		{
+			int i;
+
+			FileStream inFile,inFile2;
+			FileInfo fInfo;
+			BinaryWriter bw;
+
+			i=0;
+			string tmp0=saveTemp[0];
+			string tmp1=saveTemp[1];
+			UTF8Encoding temp = new UTF8Encoding(); 
+			int k=maxDictionary-1;
+			string hj;
+			if (PLS.PLS_graphic_flag == 0)
+				hj = PLS.PLS_Transtable(tmp1);
+			else
+				hj = tmp1;
+
+			string w=hj+":"+tmp1+":"+tmp0;
+			int j=Lst[w];
+			
+			string fSource;
+			StreamReader sReader;
+			string data;
+			string[] inmate;
+			string s;
+			string v;
+			byte[] aaa;
+			// k is the largest index; j is the index of what we need to delete
+
+			Console.WriteLine("max pointer {0} pointer to delete {1}",k,j);
+
+			if(j!=k)
+			{
+				Srl[j]=Srl[k];
+				Idx[j]=Idx[k];
+				Eng[j]=Eng[k];
+				Frq[j]=Frq[k];
+				Cls1[j]=Cls1[k];
+				Cls2[j]=Cls2[k];
+				Crc[j]=Crc[k];
+				Hnt[j]=Hnt[k];
+				Fmt[j]=Fmt[k];
+
+				string[] parameter=new string[10] {Srl[j],Idx[j],Eng[j],Frq[j],Cls1[j],"",Crc[j],Hnt[j],Fmt[j],""};
+
+				if (PLS.PLS_graphic_flag == 0)
+					v = PLS.PLS_Transtable(Idx[k]);
+				else
+					v = Idx[k];
+				s=v+":"+Idx[k]+":"+Srl[k];
+				rLst.Remove(j);
+				rLst.Remove(k);
+				Lst.Remove(w);
+				Lst.Remove(s);
+				wordList.Remove(w);
+				rLst.Add(j,s);
+				Lst.Add(s,j);
+				
+				data=string.Join("\t",parameter);
+				aaa=padString(data,RecordSize);
+
+				inFile=new FileStream(Form1.PATH+"db/"+language+"/master/database.db",
+				                      FileMode.Open,
+				                      FileAccess.ReadWrite);
+				bw = new BinaryWriter(inFile);	
+				bw.Seek(j*(RecordSize+1), SeekOrigin.Begin);
+				bw.Write(aaa);
+				inFile.Close();
+
+				fSource = Form1.PATH+"db/"+language+"/textbook_list.txt";
+				fInfo = new FileInfo(fSource);
+				sReader = fInfo.OpenText();
+				data = sReader.ReadLine();
+				sReader.Close();
+				inmate=data.Split(',');
+				i=(RecordSize2+1)*k;
+				Console.WriteLine("Pointers "+k+" > "+j );
+				ByteArray2=new byte[RecordSize2+1];
+				foreach(string tb0 in inmate)
+				{
+					inFile3=new FileStream(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db",
+					                       FileMode.Open,
+					                       FileAccess.ReadWrite);
+
+					inFile3.Seek(i,SeekOrigin.Begin);
+					inFile3.Read(ByteArray2,0,RecordSize2+1);
+					inFile3.Close();
+					inFile2=new FileStream(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db",
+					                       FileMode.OpenOrCreate,
+					                       FileAccess.ReadWrite);
+					
+					bw = new BinaryWriter(inFile2);	
+					bw.Seek(j*(RecordSize2+1), SeekOrigin.Begin);
+					bw.Write(ByteArray2);
+					inFile2.Close();
+				}
+			}
+			else
+			{
+				rLst.Remove(j);
+				Lst.Remove(w);
+				wordList.Remove(w);
+			}
+			
+			Srl.Remove(k);
+			Idx.Remove(k);
+			Eng.Remove(k);
+			Frq.Remove(k);
+			Cls1.Remove(k);
+			Cls2.Remove(k);
+			Crc.Remove(k);
+			Hnt.Remove(k);
+			Fmt.Remove(k);
+			
+			ByteArray=new byte[RecordSize+1];
+			inFile=new FileStream(Form1.PATH+"db/"+language+"/master/database.db",
+			                      FileMode.Open,
+			                      FileAccess.Read);
+			FileStream inFile4=new FileStream(Form1.PATH+"db/"+language+"/master/database.db.new",
+			                                  FileMode.Create,
+			                                  FileAccess.Write);
+			bw = new BinaryWriter(inFile4);	
+			for(i=0;i<k;++i)
+			{
+				inFile.Seek(i*(RecordSize+1),SeekOrigin.Begin);
+				inFile.Read(ByteArray,0,RecordSize+1);
+
+				bw.Seek(0, SeekOrigin.End);
+				bw.Write(ByteArray);
+			}
+			inFile.Close();
+			inFile4.Close();
+			maxDictionary=maxDictionary-1;
+			fInfo = new FileInfo(Form1.PATH+"db/"+language+"/master/database.db.new");
+			fInfo.CopyTo(Form1.PATH+"db/"+language+"/master/database.db",true);
+		
+			
+
+			fSource = Form1.PATH+"db/"+language+"/textbook_list.txt";
+			fInfo = new FileInfo(fSource);
+			sReader = fInfo.OpenText();
+			data = sReader.ReadLine();
+			sReader.Close();
+			inmate=data.Split(',');
+			foreach(string tb0 in inmate)
+			{
+				ByteArray=new byte[RecordSize2+1];
+				inFile=new FileStream(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db",
+				                      FileMode.Open,
+				                      FileAccess.Read);
+				FileStream inFile5=new FileStream(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db.new",
+				                                  FileMode.Create,
+				                                  FileAccess.Write);
+
+				bw = new BinaryWriter(inFile5);
+				for(i=0;i<k;++i)
+				{
+					inFile.Seek(i*(RecordSize2+1),SeekOrigin.Begin);
+					inFile.Read(ByteArray,0,RecordSize2+1);
+
+					bw.Seek(0, SeekOrigin.End);
+					bw.Write(ByteArray);
+				}
+				inFile.Close();
+				inFile5.Close();
+				fInfo = new FileInfo(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db.new");
+				fInfo.CopyTo(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db",true);
+				
+			}
+
+
+
+			Form1.F6.unButton();
+		}
+
+		private static byte[] padString(string fdata, int size)
+		{
+			UTF8Encoding temp = new UTF8Encoding(); 
+			byte[] tmp0;
+			byte[] tmp1;
+			int i,len;
+			
+			tmp0=temp.GetBytes(fdata);
+			tmp1=new byte[size+1];
+			len = (tmp0.Length<size+1)?tmp0.Length:size;
+
+			for(i=0;i<len;++i)
+			{
+				tmp1[i]=tmp0[i];
+			}
+
+			// Pad blanks with 32
+			for(i=len;i<=size;++i)
+			{
+				tmp1[i]=32;
+			}
+			tmp1[size]=10;
+			return tmp1;
+		}
+		public static void ResetCounters()
+		{
+			int i;
+			FileStream inFile4=new FileStream(Form1.PATH+"db/"+language+"/master/database.db.new",
+			                                  FileMode.Create,
+			                                  FileAccess.Write);
+			BinaryWriter bw = new BinaryWriter(inFile4);	
+			string w;
+			byte[] aaa;
+
+			for(i=0;i<maxDictionary;++i)
+			{
+				saveTemp[0]=Srl[i];
+				saveTemp[1]=Idx[i];
+				saveTemp[2]=Eng[i];
+				saveTemp[3]=Frq[i];
+				saveTemp[4]=Cls1[i];
+				saveTemp[5]=Cls2[i];
+				saveTemp[6]=Crc[i]="00,00,00:00,00,00:0";
+				saveTemp[7]=Hnt[i];
+				saveTemp[8]=Fmt[i];
+				w=String.Join("\t",saveTemp);
+				aaa=padString(w,RecordSize);
+				bw.Seek(0, SeekOrigin.End);
+				bw.Write(aaa);
+			}
+			inFile4.Close();
+			FileInfo fInfo = new FileInfo(Form1.PATH+"db/"+language+"/master/database.db.new");
+			fInfo.CopyTo(Form1.PATH+"db/"+language+"/master/database.db",true);
+
+		}
+		public static string ReadTab(string file)
+		{
+			string file1;
+			string result;
+			file1=Toolkit.tb+"/"+file;
+			result=ReadTab_A(file1);
+			return result;
+		}
+		public static void SaveTab(string text,string file)
+		{
+			string file1;
+			file1=Toolkit.tb+"/"+file;
+			SaveTab_A(text,file1);
+		}
+		public static string ReadTab_A(string file)
+		{
+			UTF8Encoding temp = new UTF8Encoding(); 
+			string data;
+			FileInfo fInfo;
+			string s_target;
+			StreamReader sReader;
+			Stream stIn;
+			byte[] bytesToWrite;
+
+
+			s_target=Form1.PATH+"db/"+Form1.language+"/"+file;
+
+			Console.WriteLine("ReadTab_A Reading "+file);
+			try
+			{
+				fInfo = new FileInfo(s_target);
+				sReader = fInfo.OpenText();   
+				data=sReader.ReadLine();
+				sReader.Close();
+			}
+			catch
+			{
+				fInfo = new FileInfo(s_target);
+				stIn = fInfo.OpenWrite();
+				bytesToWrite=temp.GetBytes("1");
+				stIn.Write(bytesToWrite, 0, bytesToWrite.Length);
+				stIn.Flush();
+				stIn.Close();
+				sReader = fInfo.OpenText();
+				data = sReader.ReadLine();
+				sReader.Close();
+			}
+
+			Console.WriteLine("ReadTab_A Returning "+data);
+			return data;
+
+		}
+		public static void SaveTab_A(string text,string file)
+		{
+			UTF8Encoding temp = new UTF8Encoding(); 
+			string s_target;
+			FileInfo fInfo;
+			Stream stIn;
+			byte[] bytesToWrite;
+
+			s_target=Form1.PATH+"db/"+Form1.language+"/"+file;
+
+			fInfo = new FileInfo(s_target);
+			fInfo.Delete();
+			stIn = fInfo.OpenWrite();
+			bytesToWrite=temp.GetBytes(text);
+			stIn.Write(bytesToWrite, 0, bytesToWrite.Length);
+			stIn.Flush();
+			stIn.Close();
+		}
+		public static void RestoreDefaults()
+		{
+			FileInfo fSource;
+			FileInfo fInfo;
+			StreamReader sReader;
+			string s_target;
+			string data;
+
+			s_target=Form1.PATH+"db/"+language+"/master/database.default";
+			fInfo = new FileInfo(s_target);
+			
+			fInfo.CopyTo(Form1.PATH+"db/"+language+"/master/database.db",true);
+			s_target = Form1.PATH+"db/"+language+"/textbook_list.txt";
+			fInfo = new FileInfo(s_target);
+			sReader = fInfo.OpenText();
+			data = sReader.ReadLine();
+			sReader.Close();
+			foreach (string tb0 in data.Split(','))
+			{
+				fSource = new FileInfo(Form1.PATH+"db/"+language+"/"+tb0+"/profile.default");
+				fSource.CopyTo(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db",true);
+			}
+
+		}
+		public static void DbFilespec()
+		{
+			
+		}
+		public static void DbSet(int key, string vlu)
+		{
+			Eng.Add(key,vlu);
+		}
+		public static string DbGet(int key)
+		{
+			return Eng[key];
+		}
+
+		public static string RemoveSpecialChars(string sInput, char[] cTargets)
+		{
+			string sTarget = sInput;
+			string sLeft, sRight;
+			
+			while(true)
+			{
+				int iFirst = sTarget.IndexOfAny(cTargets);
+				if(iFirst==-1) break;
+				
+				sLeft = sTarget.Substring(0,iFirst);
+				sRight = sTarget.Substring(iFirst+1);
+				sTarget = sLeft + sRight;
+			}
+			return sTarget;
+		}
+	}
+}
