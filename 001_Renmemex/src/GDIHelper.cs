@@ -156,7 +156,7 @@ namespace Renmemex
 		// Yea...puts the bitmap on the control
 		private void _control_Paint(object sender, PaintEventArgs e)
 		{
-			e.Graphics.DrawImageUnscaled(_bmp,0,0,0,0);
+			e.Graphics.DrawImageUnscaled(_bmp,0,0);
 		}
 
 		// Draws a pixel with Pen.Color.

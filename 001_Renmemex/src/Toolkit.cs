@@ -88,12 +88,9 @@ namespace Renmemex
 			maxl_cls2=maxl_cls1=maxl_frq=maxl_eng=maxl_idx=0;
 			maxl_fmt=maxl_hnt=maxl_crc=0;
 
-			language = Form1.language;
+			language = langua;
 			PLS.openLangDefinition(language);
 
-
-			if(langua==language) return;
-			language = langua;
 			
 			Srl = new Dictionary<int,string>();
 			Idx = new Dictionary<int,string>();
@@ -304,12 +301,12 @@ namespace Renmemex
 			bbb2=padString(s,RecordSize2);
 			if(aaa.Length>RecordSize+1)
 			{
-				MessageBox.Show("Error: Cannot save. Max size of entry must be less than {0} bytes.",RecordSize.ToString());
+				MessageBox.Show(String.Format("Error: Cannot save. Max size of entry must be less than {0} bytes.",RecordSize.ToString()));
 				return;
 			}
 			if(bbb.Length>RecordSize2+1)
 			{
-				MessageBox.Show("Error: Cannot save. Max size of profile entry must be less than {0} bytes.",RecordSize2.ToString());
+				MessageBox.Show(String.Format("Error: Cannot save. Max size of profile entry must be less than {0} bytes.",RecordSize2.ToString()));
 				return;
 			}
 
@@ -410,7 +407,6 @@ namespace Renmemex
 			if(saveTemp[6].Length>maxl_crc) maxl_crc=saveTemp[6].Length;
 			if(saveTemp[7].Length>maxl_hnt) maxl_hnt=saveTemp[7].Length;
 			if(saveTemp[8].Length>maxl_fmt) maxl_fmt=saveTemp[8].Length;
-			if(oldkey.Equals(saveTemp[1])) return;
 			wordList.Sort();
 		}
 		public static string SaveEntry()
@@ -646,7 +642,7 @@ namespace Renmemex
 
 
 
-			Form1.F6.unButton();
+			if(Form1.F6!=null && !Form1.F6.IsDisposed) Form1.F6.unButton();
 		}
 
 		private static byte[] padString(string fdata, int size)

@@ -1,0 +1,23 @@
+using System;
+using System.Windows.Forms;
+using System.Threading;
+
+namespace Renmemex
+{
+	static class Program
+	{
+		public static bool firstInstance;
+		public static Mutex mutex;
+		/// <summary>
+		/// The main entry point for the application; the mutex tells Patch that Renmemex runs.
+		/// </summary>
+		[STAThread]
+		static void Main()
+		{
+			mutex = new Mutex(false, @"Local\Renmemex_LCK_application", out firstInstance);
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+			Application.Run(new Form1());
+		}
+	}
+}
