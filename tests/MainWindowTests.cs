@@ -158,10 +158,13 @@ public class MainWindowTests : Window
     }
 
     [Fact]
-    public void OpensTheEditDatabaseWindowAndShowsItsProgress()
+    public void OpensTheEditDatabaseWindowThenClosesTheProgram()
     {
         Menu("setOptionsToolStripMenuParameters");
         Until(() => Form1.F6 != null && Form1.F6.Visible && Status == "Edit Database window loaded");
         Assert.Equal(new[] { "amare", "amicus", "aqua", "bonus", "puella" }, Form1.F6.buttonX.Select(button => button.Text));
+
+        Click(Main, "closeApp");
+        Until(() => Form1.F6.IsDisposed && Main.IsDisposed);
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -220,6 +221,7 @@ namespace Renmemex {
 				Entry( tested ).CopyTo( Toolkit.saveTemp, 0 );
 				Toolkit.DbSaveData( tested );
 				edCorrect.Text = Toolkit.Eng[tested];
+				ShowLine( shown );
 				line = Toolkit.wordList.IndexOf( Toolkit.rLst[tested] );
 			}
 			int count = Toolkit.wordList.Count;
@@ -249,7 +251,9 @@ namespace Renmemex {
 		}
 
 		void CloseAppClick( object sender, EventArgs e ) {
-			Application.Exit();
+			foreach( Form window in new ArrayList( Application.OpenForms ) ) {
+				window.Invoke( new MethodInvoker( window.Close ) );
+			}
 		}
 
 		void SetOptionsToolStripMenuParametersClick( object sender, EventArgs e ) {
@@ -285,6 +289,7 @@ namespace Renmemex {
 			foreach( String file in Directory.GetFiles( PATH + "db", "*.xml" ) ) {
 				languages.Add( Path.GetFileNameWithoutExtension( file ) );
 			}
+			languages.Sort();
 			String choice = Choose( "Language", languages.ToArray(), language );
 			if( choice != null ) {
 				language = choice;
