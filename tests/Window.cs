@@ -119,12 +119,9 @@ public class Window : IDisposable
 
     public void Dispose()
     {
-        foreach (Form form in new Form[] { Form1.F7, Form1.F13, Form1.F6 })
+        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
         {
-            if (form != null && !form.IsDisposed)
-            {
-                try { form.Invoke(new MethodInvoker(form.Close)); } catch { }
-            }
+            try { form.Invoke(new MethodInvoker(form.Close)); } catch { }
         }
         if (main != null)
         {
