@@ -90,12 +90,12 @@ namespace Renmemex {
 		void Reload() {
 			Toolkit.DbLoadData( language );
 			lbTester.Font = new Font( PLS.PLS_font, lbTester.Font.Size );
-			lbTester.Text = "   ";
-			tested = -1;
 			FillLister();
 		}
 
 		void FillLister() {
+			lbTester.Text = "   ";
+			tested = -1;
 			lister.Items.Clear();
 			foreach( String key in Toolkit.wordList ) {
 				lister.Items.Add( Toolkit.Idx[Toolkit.Lst[key]] );
