@@ -121,7 +121,7 @@ public class Window : IDisposable
     {
         foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
         {
-            try { form.Invoke(new MethodInvoker(form.Close)); } catch { }
+            try { form.BeginInvoke(new MethodInvoker(form.Close)); } catch { }
         }
         if (main != null)
         {

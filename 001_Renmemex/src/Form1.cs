@@ -129,25 +129,26 @@ namespace Renmemex {
 		 * Lets the user pick one of items; null where the choice is cancelled
 		 */
 		static String Choose( String title, String[] items, String current ) {
-			Form dialog = new Form();
-			ListBox choices = new ListBox();
-			Button ok = new Button();
-			choices.Items.AddRange( items );
-			choices.SelectedItem = current;
-			choices.SetBounds( 8, 8, 200, 120 );
-			ok.Text = "OK";
-			ok.DialogResult = DialogResult.OK;
-			ok.SetBounds( 133, 136, 75, 24 );
-			dialog.Text = title;
-			dialog.ClientSize = new Size( 216, 168 );
-			dialog.Controls.Add( choices );
-			dialog.Controls.Add( ok );
-			dialog.AcceptButton = ok;
-			dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
-			if( dialog.ShowDialog() != DialogResult.OK || choices.SelectedItem == null ) {
-				return null;
+			using( Form dialog = new Form() ) {
+				ListBox choices = new ListBox();
+				Button ok = new Button();
+				choices.Items.AddRange( items );
+				choices.SelectedItem = current;
+				choices.SetBounds( 8, 8, 200, 120 );
+				ok.Text = "OK";
+				ok.DialogResult = DialogResult.OK;
+				ok.SetBounds( 133, 136, 75, 24 );
+				dialog.Text = title;
+				dialog.ClientSize = new Size( 216, 168 );
+				dialog.Controls.Add( choices );
+				dialog.Controls.Add( ok );
+				dialog.AcceptButton = ok;
+				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+				if( dialog.ShowDialog() != DialogResult.OK || choices.SelectedItem == null ) {
+					return null;
+				}
+				return (String)choices.SelectedItem;
 			}
-			return (String)choices.SelectedItem;
 		}
 
 		void Form1Load( object sender, EventArgs e ) {
@@ -252,7 +253,7 @@ namespace Renmemex {
 
 		void CloseAppClick( object sender, EventArgs e ) {
 			foreach( Form window in new ArrayList( Application.OpenForms ) ) {
-				window.Invoke( new MethodInvoker( window.Close ) );
+				window.BeginInvoke( new MethodInvoker( window.Close ) );
 			}
 		}
 
@@ -261,17 +262,19 @@ namespace Renmemex {
 		}
 
 		void SetColorToolStripMenuParametersClick( object sender, EventArgs e ) {
-			ColorDialog dialog = new ColorDialog();
-			if( dialog.ShowDialog() == DialogResult.OK ) {
-				BackColor = dialog.Color;
+			using( ColorDialog dialog = new ColorDialog() ) {
+				if( dialog.ShowDialog() == DialogResult.OK ) {
+					BackColor = dialog.Color;
+				}
 			}
 		}
 
 		void SetFontToolStripMenuParametersClick( object sender, EventArgs e ) {
-			FontDialog dialog = new FontDialog();
-			if( dialog.ShowDialog() == DialogResult.OK ) {
-				PLS.PLS_font = dialog.Font.Name;
-				lbTester.Font = new Font( PLS.PLS_font, lbTester.Font.Size );
+			using( FontDialog dialog = new FontDialog() ) {
+				if( dialog.ShowDialog() == DialogResult.OK ) {
+					PLS.PLS_font = dialog.Font.Name;
+					lbTester.Font = new Font( PLS.PLS_font, lbTester.Font.Size );
+				}
 			}
 		}
 
