@@ -78,8 +78,9 @@ public class EditDatabaseTests : Window
         ClickOn(table, "button5");
         On(() => Form1.F13, confirm => Click(confirm, "button2"));
         Assert.Equal("03,01,00:01,00,00:0", Records("master/database.db", 1024)[0][6]);
-
         Form1.F13 = null;
+
+        Settle();
         ClickOn(table, "button5");
         On(() => Form1.F13, confirm => Click(confirm, "button1"));
         Regenerated(table);
@@ -95,6 +96,7 @@ public class EditDatabaseTests : Window
         table.Invoke(new MethodInvoker(table.buttonX[1].PerformClick));
         On(() => Form1.F7, edit => Click(edit, "button2"));
         table = Regenerated(table);
+        Settle();
         ClickOn(table, "button6");
         On(() => Form1.F13, confirm => Click(confirm, "button1"));
         Assert.Equal(5, Regenerated(table).buttonX.Length);

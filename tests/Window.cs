@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -15,8 +16,17 @@ public class Window : IDisposable
     protected readonly string folder = Path.Combine(Path.GetTempPath(), "renmemex-" + Guid.NewGuid().ToString("N")) + "/";
     Form1 main;
 
+    static readonly List<Exception> errors = new List<Exception>();
+
+    // An exception in a window's handler fails the test, in place of Mono's closing every window.
+    static Window()
+    {
+        Application.ThreadException += (sender, e) => { lock (errors) errors.Add(e.Exception); };
+    }
+
     public Window()
     {
+        errors.Clear();
         foreach (string part in new[] { "db", "art" })
         {
             Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, part), folder + part);
@@ -84,6 +94,12 @@ public class Window : IDisposable
         Assert.True(done());
     }
 
+    // Waits for the window that Form6 last opened to end: Form6 aborts its thread when it opens the next one.
+    protected static void Settle()
+    {
+        Until(() => Form6.thrd_b3 == null || !Form6.thrd_b3.IsAlive);
+    }
+
     // Runs job on the thread of a window that runs on a thread of its own, once it is shown.
     protected static void On(Func<Form> window, Action<Form> job)
     {
@@ -123,9 +139,14 @@ public class Window : IDisposable
         {
             try { form.BeginInvoke(new MethodInvoker(form.Close)); } catch { }
         }
+        Settle();
         if (main != null)
         {
             main.Dispose();
+        }
+        lock (errors)
+        {
+            Assert.Empty(errors);
         }
     }
 }

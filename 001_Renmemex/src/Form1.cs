@@ -94,6 +94,9 @@ namespace Renmemex {
 		}
 
 		void FillLister() {
+			if( Toolkit.FLAG_DB_OPEN ) {
+				return;				// a load is under way on another window's thread, and refills when it ends
+			}
 			lbTester.Text = "   ";
 			tested = -1;
 			lister.Items.Clear();
