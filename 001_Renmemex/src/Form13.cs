@@ -30,8 +30,7 @@ namespace Renmemex
             }
             else
             {
-                Toolkit.RestoreDefaults();
-                Toolkit.DbLoadData(Form1.language);
+                Toolkit.RestoreDefaults();      // the Edit Database window reloads it as it is regenerated
             }
             Form1.OpenForm6();
             Close();
