@@ -14,6 +14,8 @@ namespace Renmemex
 		[STAThread]
 		static void Main()
 		{
+			// Mono's X11 input method is not safe with windows on several threads, as Renmemex opens them.
+			Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
 			mutex = new Mutex(false, @"Local\Renmemex_LCK_application", out firstInstance);
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
