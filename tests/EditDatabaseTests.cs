@@ -28,6 +28,7 @@ public class EditDatabaseTests : Window
     public void EditsAnEntry()
     {
         Form6 table = OpenEditDatabase();
+        table.Invoke(new MethodInvoker(table.Form6Teardown));
         table.Invoke(new MethodInvoker(table.buttonX[0].PerformClick));
         On(() => Form1.F7, edit =>
         {
@@ -119,6 +120,7 @@ public class EditDatabaseTests : Window
         Form1.language = "signa";
         Form6 table = OpenEditDatabase();
         Assert.Null(table.buttonX[0]);
+        table.Invoke(new MethodInvoker(table.Form6Teardown));
         Assert.Equal(3, table.pictY[0].Image.Width);
         Assert.Equal(new Bitmap(folder + "art/Graphic_Error.jpg").Size, table.pictY[1].Image.Size);
     }

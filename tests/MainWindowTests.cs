@@ -58,35 +58,69 @@ public class MainWindowTests : Window
         Assert.Equal("4", Records("default/profile.db", 32)[3][1]);
         Assert.Equal("3", Records("wheelock/profile.db", 32)[3][1]);
 
-        bool refused = false;
-        Box("inpFreq").Text = "many";
-        Answer(message => { refused = true; message.Close(); });
-        Click(Main, "fileSaveButton");
-        Assert.True(refused);
-        Assert.Equal("7", Records("master/database.db", 1024)[3][3]);
+        foreach (string[] typed in new[] { new[] { "many", "4" }, new[] { "8", new string('1', 40) } })
+        {
+            bool refused = false;
+            Box("inpFreq").Text = typed[0];
+            Box("edLesson").Text = typed[1];
+            Answer(message => { refused = true; message.Close(); });
+            Click(Main, "fileSaveButton");
+            Assert.True(refused);
+            Assert.Equal("7", Records("master/database.db", 1024)[3][3]);
+            Assert.Equal("4", Records("default/profile.db", 32)[3][1]);
+        }
     }
 
     [Fact]
     public void AddsAnEntryInAWindowOfItsOwn()
     {
+        Menu("setOptionsToolStripMenuParameters");
+        Until(() => Form1.F6 != null && Form1.F6.Visible);
         Click(Main, "AddButton");
         On(() => Application.OpenForms.OfType<Form8>().FirstOrDefault(), add =>
         {
-            ((Form8)add).textX[1].Text = "rosa";
-            ((Form8)add).textX[2].Text = "rose";
+            TextBox[] fields = ((Form8)add).textX;
+            fields[1].Text = "rosa";
+            fields[2].Text = "rose";
+            bool refused = false;
+            fields[7].Text = new string('h', 1100);
+            Answer(message => { refused = true; message.Close(); });
+            Click(add, "button1");
+            Assert.True(refused);
+            fields[7].Text = "";
+            fields[6].Text = "";
+            Assert.ThrowsAny<Exception>(() => Click(add, "button1"));
+            fields[6].Text = "00,00,00:00,00,00:0";
             Click(add, "button1");
         });
         Until(() => Find<ListBox>(Main, "lister").Items.Count == 6);
         Assert.Equal(new[] { "6", "rosa", "rose", "1" }, Records("master/database.db", 1024)[5].Take(4));
+
+        // The Edit Database window opened before the entry was added has no row for it
+        Click(Main, "deleteItemButton");
+        Assert.Equal(5, Find<ListBox>(Main, "lister").Items.Count);
     }
 
     [Fact]
     public void DeletesTheShownEntry()
     {
+        Menu("setOptionsToolStripMenuParameters");
+        Until(() => Form1.F6 != null && Form1.F6.Visible);
+        Form6 table = Form1.F6;
         Click(Main, "deleteItemButton");
         Assert.Equal(new[] { "amicus", "aqua", "bonus", "puella" }, Find<ListBox>(Main, "lister").Items.Cast<string>());
         Assert.Equal(new[] { "1", "2", "3", "5" }, Records("master/database.db", 1024).Select(record => record[0]));
         Assert.Equal(new[] { "1", "2", "3", "5" }, Records("wheelock/profile.db", 32).Select(record => record[0]));
+        Assert.False(table.panel1.Controls.Contains(table.labelX[4]) || table.panel1.Controls.Contains(table.buttonX[4]));
+
+        // Deleted with no reload, then added
+        Toolkit.saveTemp[0] = "1";
+        Toolkit.saveTemp[1] = "amicus";
+        Toolkit.DelEntry();
+        new[] { "6", "rosa", "rose", "1", "", "", "00,00,00:00,00,00:0", "", "" }.CopyTo(Toolkit.saveTemp, 0);
+        Toolkit.saveIndex = -1;
+        Assert.Equal("success", Toolkit.SaveEntry());
+        Assert.Equal(new[] { "5", "2", "3", "6" }, Records("master/database.db", 1024).Select(record => record[0]));
     }
 
     [Fact]

@@ -12,6 +12,10 @@ public class PublicCallsTests : Window
         using (var gdi = new GDIHelper(20, 10))
         {
             gdi.Clear(Color.White);
+            using (var other = new GDIHelper(4, 4))
+            {
+                other.Clear(Color.Blue);
+            }
             gdi.FillRectangle(0, 0, 5, 5, Color.Red);
             gdi.DrawLine(0, 9, 19, 9, Color.Blue);
             gdi.DrawColor = Color.Lime;

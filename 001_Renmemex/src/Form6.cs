@@ -243,6 +243,7 @@ namespace Renmemex
             else
             {
                 String xx = Form1.PATH + "db/" + PLS.PLS_graphic_dir + "/" + id;
+                pictY[workPointer].Image.Dispose();
                 try
                 {
                     pictY[workPointer].Image = new Bitmap(xx);
@@ -645,10 +646,17 @@ namespace Renmemex
         private void deButton(int dim, int ptr, String foreign, String english, String color)
         {
             int pointer = DelegateRegister[dim];
-            buttonX[dim].Text = "edit";
-            buttonX[dim].Name = "" + ptr;
-            buttonX[dim].Click -= new System.EventHandler(button4_Click);
-            buttonX[dim].Click += new System.EventHandler(button4_Click);
+            if (PLS.PLS_graphic_flag == 0)
+            {
+                buttonX[dim].Text = "edit";
+                buttonX[dim].Name = ptr + ":" + dim;
+                buttonX[dim].Click -= new System.EventHandler(button4_Click);
+                buttonX[dim].Click += new System.EventHandler(button4_Click);
+            }
+            else
+            {
+                pictY[dim].Name = ptr + ":" + dim;
+            }
 
             labelX[dim].Text = english;
             DelegateRegister[dim] = ptr;
@@ -660,9 +668,11 @@ namespace Renmemex
         public void unButton()
         {
             int workPointer = Toolkit.maxDictionary;
+            if (workPointer >= labelX.Length) return;   // no row past the entries: an entry was added since the window opened
             panel1.SuspendLayout();
-            this.Controls.Remove(labelX[workPointer]);
-            this.Controls.Remove(buttonX[workPointer]);
+            panel1.Controls.Remove(labelX[workPointer]);
+            panel1.Controls.Remove(buttonX[workPointer]);
+            panel1.Controls.Remove(pictY[workPointer]);
             panel1.ResumeLayout();
         }
     }

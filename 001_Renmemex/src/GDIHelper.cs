@@ -39,6 +39,8 @@ namespace Renmemex
 		// IDisposable
 		public virtual void Dispose()
 		{
+			if (_control != null)
+				_control.Paint								-= new PaintEventHandler(_control_Paint);
 			_pen.Dispose();
 			_solidBrush.Dispose();
 			_osg.Dispose();
@@ -51,7 +53,7 @@ namespace Renmemex
 
 		// Class provides basic helper functions to draw and write text.		
 		protected Control												_control;
-		public static Bitmap											_bmp;			// double buffer for drawing
+		public Bitmap													_bmp;			// double buffer for drawing
 		protected Graphics												_osg;
 		protected SolidBrush											_solidBrush;	// The brush used for character drawing and filling
 		protected Pen													_pen;			// The pen used for drawing
@@ -294,6 +296,7 @@ namespace Renmemex
 			stringFormat.Alignment								=	horizontalAlignment;
 			stringFormat.LineAlignment							=	StringAlignment.Near;
 			_osg.DrawString(s,font,brush,new RectangleF(0,y,_bmp.Width,_bmp.Height),stringFormat);
+			stringFormat.Dispose();
 		}
 
 		// Fills rectangle with Brush.

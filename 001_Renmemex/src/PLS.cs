@@ -69,15 +69,15 @@ namespace Renmemex
 			byte[] bytes = new byte[myText1.Length + 1];
 
 			if ( PLS_orient.Equals( "eastern" ) ) {
-				bytes = u.GetBytes( myText );
-				Array.Reverse( bytes );
-				myText = u.GetString( bytes );
+				char[] chars = myText.ToCharArray();
+				Array.Reverse( chars );
+				myText = new String( chars );
 			}
 
 			while( myText.Length > 0 )
 			{
-				myTextFound = myText.Substring( 0, charlen );
-				myText = myText.Remove( 0, charlen );
+				myTextFound = myText.Substring( 0, Math.Min( charlen, myText.Length ) );
+				myText = myText.Remove( 0, myTextFound.Length );
 
 				if ( tt.ContainsKey( myTextFound ) )
 				{
@@ -102,13 +102,14 @@ namespace Renmemex
 			if ( xml_text_load == langua ) {
 				return;
 			}
-			xml_text_load = langua;
 
 			// Langauge independent initialization of Strata
 			PLS_graphic_flag = 0;
 			PLS_mode2_flag = 0;
 			PLS_font = "Times New Roman";
 			PLS_trans_font = "Times New Roman";
+			PLS_orient = "western";
+			charlen = 1;
 
 			FileInfo f = new FileInfo( XMLLocation );
 
@@ -155,6 +156,7 @@ namespace Renmemex
 					Console.WriteLine("WARNING: XML EXCEPTION CAUGHT");
 				}
 			}
+			xml_text_load = langua;
 
 			if ( Form1.DEBUG >= 1 ) {
 				Console.WriteLine("XML_EXTRACT font: " + PLS_font);
@@ -165,7 +167,7 @@ namespace Renmemex
 
 		static bool XML_Extract( String GrandParent, XmlNode aNode )
 		{
-			myCnt = cnt++;
+			int myCnt = cnt++;
 			bool Status;
 			String _SubNodeName;
 			String _ParentNodeName;

@@ -210,7 +210,7 @@ namespace Renmemex
 			FLAG_DB_OPEN = false;
 			return;
 		}
-		public static void DbSaveData(int pointer)
+		public static bool DbSaveData(int pointer)
 		{
 			string oldkey,w;
 			string[] sp1,scp1,sfp1;int tj,i;
@@ -246,13 +246,13 @@ namespace Renmemex
 			if(!IsAllDigits(saveTemp[3]))
 			{
 				MessageBox.Show("Invalid Input: Frequency data must be a numeric string.");
-				return;
+				return false;
 			}
 
 			if(!IsAllDigits(saveTemp[5])&&!saveTemp[5].Equals(""))
 			{
 				MessageBox.Show("Invalid Input: Lesson data must be a numeric or an empty string.");
-				return;
+				return false;
 			}
 
 			sp1=saveTemp[6].Split(':');
@@ -299,15 +299,15 @@ namespace Renmemex
 			bbb=padString(s,RecordSize2);
 			s=saveTemp[0]+"\t\t";
 			bbb2=padString(s,RecordSize2);
-			if(aaa.Length>RecordSize+1)
+			if(Encoding.UTF8.GetByteCount(String.Join("\t",saveTemp))>RecordSize)
 			{
 				MessageBox.Show(String.Format("Error: Cannot save. Max size of entry must be less than {0} bytes.",RecordSize.ToString()));
-				return;
+				return false;
 			}
-			if(bbb.Length>RecordSize2+1)
+			if(Encoding.UTF8.GetByteCount(saveTemp[0]+"\t"+saveTemp[5]+"\t")>RecordSize2)
 			{
 				MessageBox.Show(String.Format("Error: Cannot save. Max size of profile entry must be less than {0} bytes.",RecordSize2.ToString()));
-				return;
+				return false;
 			}
 
 
@@ -393,7 +393,7 @@ namespace Renmemex
 			Lst.Add(w,pointer);
 			wordList.Add(w);
 			
-			Serial2Index.Remove(saveTemp[0]);
+			Serial2Index.Remove(Index2Serial[pointer]);
 			Index2Serial.Remove(pointer);
 			Serial2Index.Add(saveTemp[0],pointer);
 			Index2Serial.Add(pointer,saveTemp[0]);
@@ -408,6 +408,7 @@ namespace Renmemex
 			if(saveTemp[7].Length>maxl_hnt) maxl_hnt=saveTemp[7].Length;
 			if(saveTemp[8].Length>maxl_fmt) maxl_fmt=saveTemp[8].Length;
 			wordList.Sort();
+			return true;
 		}
 		public static string SaveEntry()
 		{
@@ -459,12 +460,22 @@ namespace Renmemex
 
 				FLAG_NEWENTRY=1;
 
-				DbSaveData(maxDictionary);
+				bool saved=false;
+				try
+				{
+					saved=DbSaveData(maxDictionary);
+				}
+				finally
+				{
+					// Not saved: the maps go back to the database on disk
+					if(!saved) { FLAG_NEWENTRY=0; DbLoadData(language); }
+				}
+				if(!saved) return "FAILED";
 				maxDictionary=maxDictionary+1;
 			}
 			else
 			{
-				DbSaveData(saveIndex);			
+				if(!DbSaveData(saveIndex)) return "FAILED";
 			}
 			return "success";
 		}
@@ -527,6 +538,8 @@ namespace Renmemex
 				wordList.Remove(w);
 				rLst.Add(j,s);
 				Lst.Add(s,j);
+				Serial2Index[Srl[j]]=j;
+				Index2Serial[j]=Srl[j];
 				
 				data=string.Join("\t",parameter);
 				aaa=padString(data,RecordSize);
@@ -574,6 +587,8 @@ namespace Renmemex
 				wordList.Remove(w);
 			}
 			
+			Serial2Index.Remove(tmp0);
+			Index2Serial.Remove(k);
 			Srl.Remove(k);
 			Idx.Remove(k);
 			Eng.Remove(k);

@@ -68,7 +68,7 @@ namespace Patch
 		    do 
 		    {
 		        oline = SRout.ReadLine();
-				xml_text	+= oline;
+				xml_text	+= oline + "\n";
 		    } while(oline != null);
 		      
 			SRout.Close();
@@ -84,6 +84,7 @@ namespace Patch
 			{
 				PatchID = Patch.Attributes["id"].Value;
 				PatchDate = Patch.Attributes["date"].Value;
+				PatchExclude = "-1";		// without an exclude, no build is too old
 				
 				XmlNodeList TagList = Patch.ChildNodes;
 				foreach (XmlNode Tag in TagList)
