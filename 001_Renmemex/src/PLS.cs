@@ -38,7 +38,6 @@ namespace Renmemex
 		public static Dictionary <string,string> pxml_attr_s;
 		public static Dictionary <string,int> pxml_index;
 
-		private static int myCnt = 0;
 		private static int cnt = 0;
 		private static int RegisterCnt = 0;
 
@@ -63,10 +62,8 @@ namespace Renmemex
 			string myTextFound = "";
 			string myText;
 			string myText2 = "";
-			UTF8Encoding u = new UTF8Encoding();
 
 			myText = myText1;
-			byte[] bytes = new byte[myText1.Length + 1];
 
 			if ( PLS_orient.Equals( "eastern" ) ) {
 				char[] chars = myText.ToCharArray();
@@ -147,7 +144,7 @@ namespace Renmemex
 
 			XmlNode node = doc.DocumentElement;
 
-			myCnt =  cnt = -1;
+			cnt = -1;
 
 			try {
 				XML_Extract( "",node );
