@@ -51,7 +51,7 @@ namespace Renmemex
 		public static int FLAG_NEWENTRY = 0;
 		public static char[] cWhiteSpace = new char[] {'\n','\t'};
 		public static string language = "undef";
-		public static string tb = ("default");
+		public static string tb = "default";
 		public static string[] saveTemp = new string[10];
 
 		public static bool IsAllDigits(string sRaw)
@@ -71,7 +71,7 @@ namespace Renmemex
 			if(FLAG_DB_OPEN) return;
 			FLAG_DB_OPEN = true;
 			
-			string tmpSplit;
+			string transliterated;
 
 			string[] parameter;
 			int cnt=0;
@@ -80,10 +80,9 @@ namespace Renmemex
 			int inx;
 			string w;
 			int i;
-			int j2;
 			string snum;
 
-			UTF8Encoding temp = new UTF8Encoding(); 
+			UTF8Encoding utf8 = new UTF8Encoding();
 			maxl_srl=0;
 			maxl_cls2=maxl_cls1=maxl_frq=maxl_eng=maxl_idx=0;
 			maxl_fmt=maxl_hnt=maxl_crc=0;
@@ -126,7 +125,7 @@ namespace Renmemex
 				inFile.Seek(cnt,SeekOrigin.Begin);
 				inFile.Read(ByteArray,0,RecordSize+1);
 				cnt+=(RecordSize+1);
-				w=temp.GetString(ByteArray);
+				w=utf8.GetString(ByteArray);
 				parameter=w.Split('\t');
 				try
 				{
@@ -159,10 +158,10 @@ namespace Renmemex
 				Hnt.Add(inx,parameter[7]);
 				Fmt.Add(inx,parameter[8]);
 				if (PLS.PLS_graphic_flag == 0)
-					tmpSplit = PLS.PLS_Transtable(parameter[1]);
+					transliterated = PLS.PLS_Transtable(parameter[1]);
 				else
-					tmpSplit = parameter[1];
-				w=tmpSplit+":"+parameter[1]+":"+parameter[0];
+					transliterated = parameter[1];
+				w=transliterated+":"+parameter[1]+":"+parameter[0];
 				try
 				{
 					rLst.Remove(inx);
@@ -187,8 +186,6 @@ namespace Renmemex
 			inFile2=new FileStream(Form1.PATH+"db/"+langua+"/"+tb+"/profile.db",
 			                      FileMode.Open,
 			                      FileAccess.ReadWrite);
-			count=(int)inFile2.Length;
-			j2=count / (RecordSize2 + 1);
 			cnt=0;
 			ByteArray2=new byte[RecordSize2+1];
 			for(inx=0;inx<rl;++inx)
@@ -196,7 +193,7 @@ namespace Renmemex
 				inFile2.Seek(cnt,SeekOrigin.Begin);
 				inFile2.Read(ByteArray2,0,RecordSize2+1);
 				cnt+=(RecordSize2+1);
-				w=temp.GetString(ByteArray2);
+				w=utf8.GetString(ByteArray2);
 
 				Console.Write("Pre: ");
 				parameter=w.Split('\t');
@@ -212,12 +209,12 @@ namespace Renmemex
 		}
 		public static bool DbSaveData(int pointer)
 		{
-			string oldkey,w;
-			string[] sp1,scp1,sfp1;int tj,i;
-			string s, tmpChange;
+			string w;
+			string[] parts,correct,failed;int value,i;
+			string s, transliterated;
 
-			byte[] aaa;
-			byte[] bbb,bbb2;
+			byte[] record;
+			byte[] profileRecord,emptyProfileRecord;
 
 			FileStream f;
 			BinaryWriter bw;
@@ -225,7 +222,7 @@ namespace Renmemex
 			FileInfo fInfo;
 			StreamReader sReader;
 			string data;
-			string[] inmate;
+			string[] textbooks;
 
 			if(Form1.DEBUG>=1)
 				Console.WriteLine("RecordID "+pointer.ToString());
@@ -255,50 +252,50 @@ namespace Renmemex
 				return false;
 			}
 
-			sp1=saveTemp[6].Split(':');
-			scp1=sp1[0].Split(',');
-			sfp1=sp1[1].Split(',');
+			parts=saveTemp[6].Split(':');
+			correct=parts[0].Split(',');
+			failed=parts[1].Split(',');
 			if(Form1.DEBUG>=1)
 				Console.WriteLine("DBSAVEDATA 1a");
 			for(i=0;i<3;++i)
 			{
-				s=scp1[i];
-				tj=int.Parse(s);
-				if(tj<0) s="00";
-				if(tj<10) { s=tj.ToString();s="0"+s; }
-				if(tj>99) s="99";
+				s=correct[i];
+				value=int.Parse(s);
+				if(value<0) s="00";
+				if(value<10) { s=value.ToString();s="0"+s; }
+				if(value>99) s="99";
 				if(s.Length!=2) s="00";
-				scp1[i]=s;
-				s=sfp1[i];
-				tj=int.Parse(s);
-				if(tj<0) s="00";
-				if(tj<10) { s=tj.ToString();s="0"+s; }
-				if(tj>99) s="99";
+				correct[i]=s;
+				s=failed[i];
+				value=int.Parse(s);
+				if(value<0) s="00";
+				if(value<10) { s=value.ToString();s="0"+s; }
+				if(value>99) s="99";
 				if(s.Length!=2) s="00";
-				sfp1[i]=s;
+				failed[i]=s;
 			}
 			if(Form1.DEBUG>=1)
 				Console.WriteLine("DBSAVEDATA 1c");
-			s=sp1[2];
-			tj=int.Parse(s);
-			if(tj<0) s="0";
-			if(tj>9) s="9";
+			s=parts[2];
+			value=int.Parse(s);
+			if(value<0) s="0";
+			if(value>9) s="9";
 			if(s.Length!=1) s="0";
-			sp1[2]=s;
-			sp1[0]=String.Join(",",scp1);
-			sp1[1]=String.Join(",",sfp1);
-			saveTemp[6]=String.Join(":",sp1);
+			parts[2]=s;
+			parts[0]=String.Join(",",correct);
+			parts[1]=String.Join(",",failed);
+			saveTemp[6]=String.Join(":",parts);
 			
 			if(Form1.DEBUG>=1)
 				Console.WriteLine("DBSAVEDATA 1d : "+saveTemp[6]);
 			s=String.Join("\t",saveTemp);
 			
-			aaa=padString(s,RecordSize);
+			record=padString(s,RecordSize);
 
 			s=saveTemp[0]+"\t"+saveTemp[5]+"\t";
-			bbb=padString(s,RecordSize2);
+			profileRecord=padString(s,RecordSize2);
 			s=saveTemp[0]+"\t\t";
-			bbb2=padString(s,RecordSize2);
+			emptyProfileRecord=padString(s,RecordSize2);
 			if(Encoding.UTF8.GetByteCount(String.Join("\t",saveTemp))>RecordSize)
 			{
 				MessageBox.Show(String.Format("Error: Cannot save. Max size of entry must be less than {0} bytes.",RecordSize.ToString()));
@@ -318,7 +315,7 @@ namespace Renmemex
 			                 FileAccess.ReadWrite);
 			bw = new BinaryWriter(f);	
 			bw.Seek((RecordSize+1)*pointer, SeekOrigin.Begin);
-			bw.Write(aaa);
+			bw.Write(record);
 			f.Close();
 			if(FLAG_NEWENTRY==1)
 			{
@@ -327,21 +324,21 @@ namespace Renmemex
 				sReader = fInfo.OpenText();
 				data = sReader.ReadLine();
 				sReader.Close();
-				inmate=data.Split(',');
-				foreach(string pnt in inmate)
+				textbooks=data.Split(',');
+				foreach(string tb0 in textbooks)
 				{
-					f=new FileStream(Form1.PATH+"db/"+language+"/"+pnt+"/profile.db",
+					f=new FileStream(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db",
 					                 FileMode.OpenOrCreate,
 					                 FileAccess.ReadWrite);
 					bw = new BinaryWriter(f);	
 					bw.Seek((RecordSize2+1)*pointer, SeekOrigin.Begin);
-					if(tb.Equals(pnt))
+					if(tb.Equals(tb0))
 					{
-						bw.Write(bbb);
+						bw.Write(profileRecord);
 					}
 					else
 					{
-						bw.Write(bbb2);
+						bw.Write(emptyProfileRecord);
 					}
 					f.Close();
 				}
@@ -354,11 +351,10 @@ namespace Renmemex
 				
 				bw = new BinaryWriter(f);	
 				bw.Seek((RecordSize2+1)*pointer, SeekOrigin.Begin);
-				bw.Write(bbb);
+				bw.Write(profileRecord);
 				f.Close();
 			}
 			FLAG_NEWENTRY=0;
-			oldkey=Idx[pointer];
 			
 			Srl.Remove(pointer);
 			Idx.Remove(pointer);
@@ -380,11 +376,11 @@ namespace Renmemex
 			Fmt.Add(pointer,saveTemp[8]);
 			
 			if (PLS.PLS_graphic_flag == 0)
-				tmpChange = PLS.PLS_Transtable(saveTemp[1]);
+				transliterated = PLS.PLS_Transtable(saveTemp[1]);
 			else
-				tmpChange = saveTemp[1];
+				transliterated = saveTemp[1];
 			
-			w=tmpChange+":"+saveTemp[1]+":"+saveTemp[0];
+			w=transliterated+":"+saveTemp[1]+":"+saveTemp[0];
 			string key=rLst[pointer];		
 			rLst.Remove(pointer);
 			Lst.Remove(key);
@@ -412,7 +408,7 @@ namespace Renmemex
 		}
 		public static string SaveEntry()
 		{
-			string tmpChange, s;
+			string transliterated, s;
 
 			if(Form1.DEBUG>=1)
 				Console.WriteLine("SaveEntry {0}",saveIndex);
@@ -447,10 +443,10 @@ namespace Renmemex
 				Hnt.Add(maxDictionary,saveTemp[7]);
 				Fmt.Add(maxDictionary, saveTemp[8]);
 				if (PLS.PLS_graphic_flag == 0)
-					tmpChange = PLS.PLS_Transtable(saveTemp[1]);
+					transliterated = PLS.PLS_Transtable(saveTemp[1]);
 				else
-					tmpChange = saveTemp[1];
-				s=tmpChange+":"+saveTemp[1]+":"+saveTemp[0];
+					transliterated = saveTemp[1];
+				s=transliterated+":"+saveTemp[1]+":"+saveTemp[0];
 				rLst.Add(maxDictionary,s);
 				Lst.Add(s,maxDictionary);
 				wordList.Add(s);
@@ -488,26 +484,25 @@ namespace Renmemex
 			BinaryWriter bw;
 
 			i=0;
-			string tmp0=saveTemp[0];
-			string tmp1=saveTemp[1];
-			UTF8Encoding temp = new UTF8Encoding(); 
+			string serial=saveTemp[0];
+			string index=saveTemp[1];
 			int k=maxDictionary-1;
-			string hj;
+			string transliterated;
 			if (PLS.PLS_graphic_flag == 0)
-				hj = PLS.PLS_Transtable(tmp1);
+				transliterated = PLS.PLS_Transtable(index);
 			else
-				hj = tmp1;
+				transliterated = index;
 
-			string w=hj+":"+tmp1+":"+tmp0;
+			string w=transliterated+":"+index+":"+serial;
 			int j=Lst[w];
 			
 			string fSource;
 			StreamReader sReader;
 			string data;
-			string[] inmate;
+			string[] textbooks;
 			string s;
 			string v;
-			byte[] aaa;
+			byte[] record;
 			// k is the largest index; j is the index of what we need to delete
 
 			Console.WriteLine("max pointer {0} pointer to delete {1}",k,j);
@@ -542,14 +537,14 @@ namespace Renmemex
 				Index2Serial[j]=Srl[j];
 				
 				data=string.Join("\t",parameter);
-				aaa=padString(data,RecordSize);
+				record=padString(data,RecordSize);
 
 				inFile=new FileStream(Form1.PATH+"db/"+language+"/master/database.db",
 				                      FileMode.Open,
 				                      FileAccess.ReadWrite);
 				bw = new BinaryWriter(inFile);	
 				bw.Seek(j*(RecordSize+1), SeekOrigin.Begin);
-				bw.Write(aaa);
+				bw.Write(record);
 				inFile.Close();
 
 				fSource = Form1.PATH+"db/"+language+"/textbook_list.txt";
@@ -557,11 +552,11 @@ namespace Renmemex
 				sReader = fInfo.OpenText();
 				data = sReader.ReadLine();
 				sReader.Close();
-				inmate=data.Split(',');
+				textbooks=data.Split(',');
 				i=(RecordSize2+1)*k;
 				Console.WriteLine("Pointers "+k+" > "+j );
 				ByteArray2=new byte[RecordSize2+1];
-				foreach(string tb0 in inmate)
+				foreach(string tb0 in textbooks)
 				{
 					inFile3=new FileStream(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db",
 					                       FileMode.Open,
@@ -587,7 +582,7 @@ namespace Renmemex
 				wordList.Remove(w);
 			}
 			
-			Serial2Index.Remove(tmp0);
+			Serial2Index.Remove(serial);
 			Index2Serial.Remove(k);
 			Srl.Remove(k);
 			Idx.Remove(k);
@@ -628,8 +623,8 @@ namespace Renmemex
 			sReader = fInfo.OpenText();
 			data = sReader.ReadLine();
 			sReader.Close();
-			inmate=data.Split(',');
-			foreach(string tb0 in inmate)
+			textbooks=data.Split(',');
+			foreach(string tb0 in textbooks)
 			{
 				ByteArray=new byte[RecordSize2+1];
 				inFile=new FileStream(Form1.PATH+"db/"+language+"/"+tb0+"/profile.db",
@@ -662,27 +657,27 @@ namespace Renmemex
 
 		private static byte[] padString(string fdata, int size)
 		{
-			UTF8Encoding temp = new UTF8Encoding(); 
-			byte[] tmp0;
-			byte[] tmp1;
+			UTF8Encoding utf8 = new UTF8Encoding();
+			byte[] bytes;
+			byte[] padded;
 			int i,len;
 			
-			tmp0=temp.GetBytes(fdata);
-			tmp1=new byte[size+1];
-			len = (tmp0.Length<size+1)?tmp0.Length:size;
+			bytes=utf8.GetBytes(fdata);
+			padded=new byte[size+1];
+			len = (bytes.Length<size+1)?bytes.Length:size;
 
 			for(i=0;i<len;++i)
 			{
-				tmp1[i]=tmp0[i];
+				padded[i]=bytes[i];
 			}
 
 			// Pad blanks with 32
 			for(i=len;i<=size;++i)
 			{
-				tmp1[i]=32;
+				padded[i]=32;
 			}
-			tmp1[size]=10;
-			return tmp1;
+			padded[size]=10;
+			return padded;
 		}
 		public static void ResetCounters()
 		{
@@ -692,7 +687,7 @@ namespace Renmemex
 			                                  FileAccess.Write);
 			BinaryWriter bw = new BinaryWriter(inFile4);	
 			string w;
-			byte[] aaa;
+			byte[] record;
 
 			for(i=0;i<maxDictionary;++i)
 			{
@@ -706,9 +701,9 @@ namespace Renmemex
 				saveTemp[7]=Hnt[i];
 				saveTemp[8]=Fmt[i];
 				w=String.Join("\t",saveTemp);
-				aaa=padString(w,RecordSize);
+				record=padString(w,RecordSize);
 				bw.Seek(0, SeekOrigin.End);
-				bw.Write(aaa);
+				bw.Write(record);
 			}
 			inFile4.Close();
 			FileInfo fInfo = new FileInfo(Form1.PATH+"db/"+language+"/master/database.db.new");
@@ -731,7 +726,7 @@ namespace Renmemex
 		}
 		public static string ReadTab_A(string file)
 		{
-			UTF8Encoding temp = new UTF8Encoding(); 
+			UTF8Encoding utf8 = new UTF8Encoding();
 			string data;
 			FileInfo fInfo;
 			string s_target;
@@ -754,7 +749,7 @@ namespace Renmemex
 			{
 				fInfo = new FileInfo(s_target);
 				stIn = fInfo.OpenWrite();
-				bytesToWrite=temp.GetBytes("1");
+				bytesToWrite=utf8.GetBytes("1");
 				stIn.Write(bytesToWrite, 0, bytesToWrite.Length);
 				stIn.Flush();
 				stIn.Close();
@@ -769,7 +764,7 @@ namespace Renmemex
 		}
 		public static void SaveTab_A(string text,string file)
 		{
-			UTF8Encoding temp = new UTF8Encoding(); 
+			UTF8Encoding utf8 = new UTF8Encoding();
 			string s_target;
 			FileInfo fInfo;
 			Stream stIn;
@@ -780,7 +775,7 @@ namespace Renmemex
 			fInfo = new FileInfo(s_target);
 			fInfo.Delete();
 			stIn = fInfo.OpenWrite();
-			bytesToWrite=temp.GetBytes(text);
+			bytesToWrite=utf8.GetBytes(text);
 			stIn.Write(bytesToWrite, 0, bytesToWrite.Length);
 			stIn.Flush();
 			stIn.Close();
