@@ -97,7 +97,7 @@ public class Window : IDisposable
     // Waits for the window that Form6 last opened to end: Form6 aborts its thread when it opens the next one.
     protected static void Settle()
     {
-        Until(() => Form6.thrd_b3 == null || !Form6.thrd_b3.IsAlive);
+        Until(() => Form6.windowThread == null || !Form6.windowThread.IsAlive);
     }
 
     // Runs job on the thread of a window that runs on a thread of its own, once it is shown.

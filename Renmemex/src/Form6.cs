@@ -14,8 +14,8 @@ namespace Renmemex
 {
     public class Form6 : System.Windows.Forms.Form
     {
-        public static Thread thrd_b3;            // Thread for Form7
-        public static String ippy_holder;        // store holder
+        public static Thread windowThread;       // Thread for Form7, Form8 and Form13
+        public static String senderName;         // Name of the button or picture clicked
         public Button[] buttonX;
         public Label[] labelX;
         public PictureBox[] pictY;
@@ -30,18 +30,6 @@ namespace Renmemex
             InitializeComponent();
             SuperButton();
 
-            /*
-             * Regardless of paint scheme, look at initial primary foreign font
-             */
-            String dim;
-            if (PLS.PLS_graphic_flag == 0)
-            {
-                dim = PLS.PLS_font;
-            }
-            else
-            {
-                dim = PLS.PLS_trans_font;
-            }
             Form1.ProgressBarStop();
         }
         /*
@@ -61,8 +49,8 @@ namespace Renmemex
             foreach (string key in Toolkit.wordList)
             {
                 pointer = Toolkit.Lst[key];
-                String a_english = Toolkit.Idx[Toolkit.Lst[key]];
-                Console.WriteLine("Button= " + pointer + " : " + a_english + " xf=" + dim + " maxD=" + Toolkit.maxDictionary);
+                String foreign = Toolkit.Idx[Toolkit.Lst[key]];
+                Console.WriteLine("Button= " + pointer + " : " + foreign + " xf=" + dim + " maxD=" + Toolkit.maxDictionary);
                 String[] data =
                     {
                     Toolkit.Eng[pointer].PadRight(Toolkit.maxl_eng + 1),
@@ -73,16 +61,16 @@ namespace Renmemex
                     Toolkit.Hnt[pointer].PadRight(Toolkit.maxl_hnt),
                     Toolkit.Fmt[pointer].PadRight(Toolkit.maxl_fmt)
                 };
-                string panorama = string.Join("|", data);
-                string showcase = Toolkit.Crc[pointer];
-                string[] micro = showcase.Split(':');
-                string miniature;
-                if (micro[2].Equals("1"))
-                    miniature = "gray";
+                string english = string.Join("|", data);
+                string crc = Toolkit.Crc[pointer];
+                string[] crcParts = crc.Split(':');
+                string color;
+                if (crcParts[2].Equals("1"))
+                    color = "gray";
                 else
-                    miniature = "black";
+                    color = "black";
 
-                reButton(dim, pointer, a_english, panorama, miniature); // Make A New Button
+                reButton(dim, pointer, foreign, english, color); // Make A New Button
                 dim++;
             }
             Console.WriteLine("Buttoning Done");
@@ -93,11 +81,10 @@ namespace Renmemex
          */
         private void button1_Click(object sender, EventArgs e)
         {
-            try { if (thrd_b3.IsAlive == true) { thrd_b3.Abort(); } } catch { }
+            try { if (windowThread.IsAlive == true) { windowThread.Abort(); } } catch { }
             Form8.RegenerateFlag = true;
-            var threadB3 = new ThreadStart(Form1.RunForm8);
-            thrd_b3 = new Thread(threadB3);
-            thrd_b3.Start();
+            windowThread = new Thread(new ThreadStart(Form1.RunForm8));
+            windowThread.Start();
         }
         /*
          * Exit command close window
@@ -118,22 +105,21 @@ namespace Renmemex
             Form7.senderName = ((PictureBox)sender).Name;
 
             int pointer, workPointer;
-            String buttonText;
+            String buttonName;
             String[] names;
 
             if (Form1.DEBUG >= 1) Console.WriteLine("Within pictureBox4_Click");
-            buttonText = ((PictureBox)sender).Name;
-            ippy_holder = buttonText;
-            names = buttonText.Split(':');
+            buttonName = ((PictureBox)sender).Name;
+            senderName = buttonName;
+            names = buttonName.Split(':');
             pointer = int.Parse(names[0]);
             workPointer = int.Parse(names[1]);
 
             if (Form1.DEBUG >= 1) Console.WriteLine("foo {0} ", ((PictureBox)sender).Name);
-            try { if (thrd_b3.IsAlive == true) { thrd_b3.Abort(); } } catch { }
+            try { if (windowThread.IsAlive == true) { windowThread.Abort(); } } catch { }
             Toolkit.tmppointer = pointer;
-            var threadB3 = new ThreadStart(RunForm7);
-            thrd_b3 = new Thread(threadB3);
-            thrd_b3.Start();
+            windowThread = new Thread(new ThreadStart(RunForm7));
+            windowThread.Start();
         }
         /*
          * button4 event handler - For Pointer, SuperButton for Form7 'Idx' Action
@@ -148,23 +134,21 @@ namespace Renmemex
             Form7.senderName = ((Button)sender).Name;
 
             int pointer, workPointer;
-            String buttonText;
+            String buttonName;
             String[] names;
-            ThreadStart threadB3;
 
             if (Form1.DEBUG >= 1) Console.WriteLine("Within button4_Click");
-            buttonText = ((Button)sender).Name;
-            ippy_holder = buttonText; // store pointer
-            names = buttonText.Split(':');
+            buttonName = ((Button)sender).Name;
+            senderName = buttonName; // store pointer
+            names = buttonName.Split(':');
             pointer = int.Parse(names[0]);
             workPointer = int.Parse(names[1]);
 
             if (Form1.DEBUG >= 1) Console.WriteLine("foo {0} ", ((Button)sender).Name);
-            try { if (thrd_b3.IsAlive == true) { thrd_b3.Abort(); } } catch { }
+            try { if (windowThread.IsAlive == true) { windowThread.Abort(); } } catch { }
             Toolkit.tmppointer = pointer;
-            threadB3 = new ThreadStart(RunForm7);
-            thrd_b3 = new Thread(threadB3);
-            thrd_b3.Start();
+            windowThread = new Thread(new ThreadStart(RunForm7));
+            windowThread.Start();
         }
         /*
          * Update UI
@@ -173,16 +157,16 @@ namespace Renmemex
         {
             int pointer, workPointer;
             String id, color;
-            String[] names = ippy_holder.Split(':');
+            String[] names = senderName.Split(':');
             pointer = int.Parse(names[0]);
             workPointer = int.Parse(names[1]);
 
-            String dim = Toolkit.Crc[pointer];
+            String crc = Toolkit.Crc[pointer];
             if (Form1.DEBUG >= 1) Console.WriteLine("Within button4_Click [d]");
-            String[] micro = dim.Split(':');
+            String[] crcParts = crc.Split(':');
             if (Form1.DEBUG >= 1) Console.WriteLine("Form6 Marker 1");
 
-            if (micro[2].Equals("0"))
+            if (crcParts[2].Equals("0"))
                 color = "black";
             else
                 color = "gray";
@@ -242,16 +226,16 @@ namespace Renmemex
             }
             else
             {
-                String xx = Form1.PATH + "db/" + PLS.PLS_graphic_dir + "/" + id;
+                String picturePath = Form1.PATH + "db/" + PLS.PLS_graphic_dir + "/" + id;
                 pictY[workPointer].Image.Dispose();
                 try
                 {
-                    pictY[workPointer].Image = new Bitmap(xx);
+                    pictY[workPointer].Image = new Bitmap(picturePath);
                 }
                 catch
                 {
                     pictY[workPointer].Image = new Bitmap(Form1.PATH + "art/Graphic_Error.jpg");
-                    Console.WriteLine("Graphics Error At: " + xx);
+                    Console.WriteLine("Graphics Error At: " + picturePath);
                 }
                 if (color.Equals("black"))
                 {
@@ -270,25 +254,25 @@ namespace Renmemex
         private void button7_Click(object sender, EventArgs e)
         {
             int pointer, workPointer;
-            String buttonText = ((Button)sender).Name;
-            String[] names = buttonText.Split(':');
+            String buttonName = ((Button)sender).Name;
+            String[] names = buttonName.Split(':');
             pointer = int.Parse(names[0]);
             workPointer = int.Parse(names[1]);
 
-            String dim = Toolkit.Crc[pointer];
-            String[] micro = dim.Split(':');
+            String crc = Toolkit.Crc[pointer];
+            String[] crcParts = crc.Split(':');
 
             // Activate/Hibernate
-            if (micro[2].Equals("1"))
+            if (crcParts[2].Equals("1"))
             {
-                micro[2] = "0";
+                crcParts[2] = "0";
             }
             else
             {
-                micro[2] = "1";
+                crcParts[2] = "1";
             }
-            dim = string.Join(":", micro);
-            Console.WriteLine("Button7z " + micro[0] + ";" + micro[1] + ";" + micro[2] + "  " + dim);
+            crc = string.Join(":", crcParts);
+            Console.WriteLine("Button7z " + crcParts[0] + ";" + crcParts[1] + ";" + crcParts[2] + "  " + crc);
 
             Toolkit.saveTemp[0] = Toolkit.Srl[pointer];
             Toolkit.saveTemp[1] = Toolkit.Idx[pointer];
@@ -296,14 +280,14 @@ namespace Renmemex
             Toolkit.saveTemp[3] = Toolkit.Frq[pointer];
             Toolkit.saveTemp[4] = Toolkit.Cls1[pointer];
             Toolkit.saveTemp[5] = Toolkit.Cls2[pointer];
-            Toolkit.saveTemp[6] = Toolkit.Crc[pointer] = dim;
+            Toolkit.saveTemp[6] = Toolkit.Crc[pointer] = crc;
             Toolkit.saveTemp[7] = Toolkit.Hnt[pointer];
             Toolkit.saveTemp[8] = Toolkit.Fmt[pointer];
-            Console.WriteLine("Button7a " + dim + " , " + pointer);
+            Console.WriteLine("Button7a " + crc + " , " + pointer);
             Toolkit.DbSaveData(pointer);
 
             Console.WriteLine("Button7b " + names[0] + " : " + names[1]);
-            if (micro[2].Equals("0"))
+            if (crcParts[2].Equals("0"))
             {
                 if (PLS.PLS_graphic_flag == 0)
                 {
@@ -347,10 +331,9 @@ namespace Renmemex
         private void button5_Click(object sender, EventArgs e)
         {
             Form13.action = 1;
-            try { if (thrd_b3.IsAlive == true) { thrd_b3.Abort(); } } catch { }
-            var threadB3 = new ThreadStart(RunForm13);
-            thrd_b3 = new Thread(threadB3);
-            thrd_b3.Start();
+            try { if (windowThread.IsAlive == true) { windowThread.Abort(); } } catch { }
+            windowThread = new Thread(new ThreadStart(RunForm13));
+            windowThread.Start();
         }
         /*
          * Hard reset
@@ -358,10 +341,9 @@ namespace Renmemex
         private void button6_Click(object sender, EventArgs e)
         {
             Form13.action = 2;
-            try { if (thrd_b3.IsAlive == true) { thrd_b3.Abort(); } } catch { }
-            var threadB3 = new ThreadStart(RunForm13);
-            thrd_b3 = new Thread(threadB3);
-            thrd_b3.Start();
+            try { if (windowThread.IsAlive == true) { windowThread.Abort(); } } catch { }
+            windowThread = new Thread(new ThreadStart(RunForm13));
+            windowThread.Start();
         }
         /*
          * temp column load from file.
@@ -484,8 +466,7 @@ namespace Renmemex
             this.Controls.Add(this.button1);
             this.Controls.Add(this.button5);
             this.Controls.Add(this.button6);
-            System.Drawing.Icon EUR = new System.Drawing.Icon(Form1.PATH + "art/Renmemex-28x28.ico");
-            this.Icon = EUR;
+            this.Icon = new System.Drawing.Icon(Form1.PATH + "art/Renmemex-28x28.ico");
             this.Name = "Form6";
             this.Text = "Edit Database";
             this.panel1.ResumeLayout(false);
@@ -505,36 +486,36 @@ namespace Renmemex
 
         private void reButton(int dim, int ptr, String foreign, String english, String color)
         {
-            int leftBuffer, rightBuffer;
+            int buttonTop, labelTop;
             int buttonWidth = 161;
             int buttonHeight = 28;
-            String dev;
+            String font;
 
-            leftBuffer = dim * (buttonHeight + 5) + 3;
-            rightBuffer = leftBuffer + 5;
+            buttonTop = dim * (buttonHeight + 5) + 3;
+            labelTop = buttonTop + 5;
 
             if (PLS.PLS_graphic_flag == 0)
             {
                 buttonX[dim] = new Button();
                 if (PLS.PLS_graphic_flag == 0)
                 {
-                    dev = PLS.PLS_font;
+                    font = PLS.PLS_font;
                 }
                 else
                 {
-                    dev = PLS.PLS_trans_font;
+                    font = PLS.PLS_trans_font;
                 }
                 //
                 // button dim
                 //
-                buttonX[dim].Location = new System.Drawing.Point(3, leftBuffer - 1);
+                buttonX[dim].Location = new System.Drawing.Point(3, buttonTop - 1);
                 buttonX[dim].Name = ptr + ":" + dim;
                 buttonX[dim].Size = new System.Drawing.Size(buttonWidth, buttonHeight + 2);
                 buttonX[dim].TabIndex = 0;
                 buttonX[dim].UseVisualStyleBackColor = true;
                 DelegateRegister[dim] = ptr;
                 buttonX[dim].Click += new System.EventHandler(button4_Click);
-                buttonX[dim].Font = new System.Drawing.Font(dev, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+                buttonX[dim].Font = new System.Drawing.Font(font, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
                 buttonX[dim].Text = foreign;
                 if (color.Equals("black"))
                 {
@@ -550,17 +531,17 @@ namespace Renmemex
             {
                 pictY[dim] = new PictureBox();
                 ((System.ComponentModel.ISupportInitialize)(pictY[dim])).BeginInit();
-                String xx = Form1.PATH + "db/" + PLS.PLS_graphic_dir + "/" + foreign;
+                String picturePath = Form1.PATH + "db/" + PLS.PLS_graphic_dir + "/" + foreign;
                 try
                 {
-                    pictY[dim].Image = new Bitmap(xx);
+                    pictY[dim].Image = new Bitmap(picturePath);
                 }
                 catch
                 {
                     pictY[dim].Image = new Bitmap(Form1.PATH + "art/Graphic_Error.jpg");
-                    Console.WriteLine("Graphics Error At: " + xx);
+                    Console.WriteLine("Graphics Error At: " + picturePath);
                 }
-                pictY[dim].Location = new System.Drawing.Point(3, leftBuffer);
+                pictY[dim].Location = new System.Drawing.Point(3, buttonTop);
                 pictY[dim].Name = ptr + ":" + dim;
                 pictY[dim].Size = new System.Drawing.Size(buttonWidth, buttonHeight);
                 pictY[dim].SizeMode = PictureBoxSizeMode.StretchImage;
@@ -583,7 +564,7 @@ namespace Renmemex
             labelX[dim] = new Label();
             labelX[dim].AutoSize = true;
             labelX[dim].Font = new System.Drawing.Font(PLS.PLS_trans_font, 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            labelX[dim].Location = new System.Drawing.Point(buttonWidth + 10, rightBuffer);
+            labelX[dim].Location = new System.Drawing.Point(buttonWidth + 10, labelTop);
             labelX[dim].Name = "LangLabelA" + ptr;
             labelX[dim].Size = new System.Drawing.Size(58, 20);
             labelX[dim].TabIndex = 1;
@@ -608,7 +589,7 @@ namespace Renmemex
             int dim;
             String english;
             String color;
-            String[] micro;
+            String[] crcParts;
 
             if (Form1.DEBUG >= 1) Console.WriteLine("Attempting Teardown");
             panel1.SuspendLayout();
@@ -628,9 +609,9 @@ namespace Renmemex
                     Toolkit.Fmt[pointer].PadRight(Toolkit.maxl_fmt)
                 };
                 english = string.Join("|", data);
-                string showcase = Toolkit.Crc[pointer];
-                micro = showcase.Split(':');
-                if (micro[2].Equals("1"))
+                string crc = Toolkit.Crc[pointer];
+                crcParts = crc.Split(':');
+                if (crcParts[2].Equals("1"))
                     color = "gray";
                 else
                     color = "black";
@@ -645,7 +626,6 @@ namespace Renmemex
 
         private void deButton(int dim, int ptr, String foreign, String english, String color)
         {
-            int pointer = DelegateRegister[dim];
             if (PLS.PLS_graphic_flag == 0)
             {
                 buttonX[dim].Text = "edit";
