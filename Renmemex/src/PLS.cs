@@ -92,7 +92,7 @@ namespace Renmemex
 
 		public static void openLangDefinition( string langua )
 		{
-			String Element;
+			String line;
 
 			String XMLLocation = Form1.PATH + "db/" + langua + ".xml";
 
@@ -100,7 +100,7 @@ namespace Renmemex
 				return;
 			}
 
-			// Langauge independent initialization of Strata
+			// Language independent initialization of Strata
 			PLS_graphic_flag = 0;
 			PLS_mode2_flag = 0;
 			PLS_font = "Times New Roman";
@@ -127,9 +127,9 @@ namespace Renmemex
 			StreamReader FileContents = f.OpenText();
 			xml_text="";
 
-			while ( ( Element = FileContents.ReadLine() ) != null )
+			while ( ( line = FileContents.ReadLine() ) != null )
 			{
-				xml_text += Element;
+				xml_text += line;
 			}
 
 			FileContents.Close();
@@ -313,59 +313,59 @@ namespace Renmemex
 		}
 
 		static void PXML_Parser( int localCnt ) {
-			int NoOp = 0;
+			int kind = 0;
 			String mylst;
-			String mtt1;
+			String set;
 			String[] pvars;
-			String[] myfonts;
+			String[] modes;
 			int strlen1;
 
 			string tag = (string)pxml_tag[ localCnt ];
 
 			if ( tag.Equals( ":main:font" ) == true ) {
-				NoOp = 1;
+				kind = 1;
 			}
 			if ( tag.Equals( ":main:charset" ) == true ) {
-				NoOp = 2;
+				kind = 2;
 			}
 			if ( tag.Equals( ":main:transtable:tt" ) == true ) {
-				NoOp = 3;
+				kind = 3;
 			}
 			if ( tag.Equals( ":main:classlist1" ) == true ) {
-				NoOp = 4;
+				kind = 4;
 			}
 			if ( tag.Equals( ":main:DisableMode2" ) == true ) {
-				NoOp = 5;
+				kind = 5;
 			}
 			if ( tag.Equals( ":main:class" ) == true ) {
-				NoOp = 7;
+				kind = 7;
 			}
 			if ( tag.Equals( ":main:orient" ) == true ) {
-				NoOp = 8;
+				kind = 8;
 			}
 			if ( tag.Equals( ":main:transfont" ) == true ) {
-				NoOp = 9;
+				kind = 9;
 			}
 			if ( tag.Equals( ":main:graphic" ) == true ) {
-				NoOp = 10;
+				kind = 10;
 			}
 			if ( tag.Equals( ":main:modes" ) == true ) {
-				NoOp = 11;
+				kind = 11;
 			}
-			switch ( NoOp) {
+			switch ( kind) {
 				case 1:
 					PLS_font = (string)pxml_value[ localCnt ];
 					break;
 				case 2:
-					string Attr = (string)pxml_attr_s[ localCnt.ToString() + ":length" ];
+					string Attr = pxml_attr_s[ localCnt.ToString() + ":length" ];
 					charlen = Int32.Parse( Attr );
 					break;
 				case 3:
-					mtt1 = pxml_attr_s[ localCnt.ToString() + ":set" ];
-					while( mtt1.Length > 0 )
+					set = pxml_attr_s[ localCnt.ToString() + ":set" ];
+					while( set.Length > 0 )
 					{
-						string myTextFound = mtt1.Substring( 0, charlen );
-						mtt1 = mtt1.Remove( 0, charlen );
+						string myTextFound = set.Substring( 0, charlen );
+						set = set.Remove( 0, charlen );
 						tt.Add( myTextFound, (string)pxml_value[ localCnt ] );
 					}
 					break;
@@ -402,15 +402,15 @@ namespace Renmemex
 					break;
 				case 11:
 					mylst = (string)pxml_value[ localCnt ];
-					myfonts = mylst.Split( new Char [] { ',' });
-					strlen1 = myfonts.Length;
+					modes = mylst.Split( new Char [] { ',' });
+					strlen1 = modes.Length;
 					if ( strlen1 == 0 ) {
 						LexicalModes.Add( mylst );
 					} else {
 						if ( Form1.DEBUG >= 1 ) {
 							Console.WriteLine("STRATA: LexicalModes = {0}",mylst );
 						}
-						foreach ( string written in myfonts )
+						foreach ( string written in modes )
 						{
 							LexicalModes.Add( written );
 						}
