@@ -41,10 +41,9 @@ namespace Patch
 		{
 		}
 		
-		public static void openPatchDefinition(string langua)
+		public static void openPatchDefinition(string name)
 		{
-			XmlNode node;
-			string spath=langua+".xml";
+			string spath=name+".xml";
 			Console.WriteLine("OPD "+spath);
 			
 			FileInfo fin = new FileInfo(spath);
@@ -61,23 +60,22 @@ namespace Patch
 			LexicalModes	= new List<String>();
 			ClassStack		= new Dictionary<String, int>();
 
-			StreamReader SRout	= fin.OpenText();
+			StreamReader reader	= fin.OpenText();
 			xml_text			= "";
 			
-			string oline;
+			string line;
 		    do 
 		    {
-		        oline = SRout.ReadLine();
-				xml_text	+= oline + "\n";
-		    } while(oline != null);
+		        line = reader.ReadLine();
+				xml_text	+= line + "\n";
+		    } while(line != null);
 		      
-			SRout.Close();
+			reader.Close();
 			
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
 					
 			doc.LoadXml(xml_text);
-			node		= doc.DocumentElement;
 			
 			XmlNodeList PatchList = doc.GetElementsByTagName("patch");
 			foreach (XmlNode Patch in PatchList)
@@ -157,8 +155,8 @@ namespace Patch
 
 			try
 			{
-				FileInfo fout = new FileInfo(patch_path);
-				fout.CopyTo(files_path, true);
+				FileInfo patchFile = new FileInfo(patch_path);
+				patchFile.CopyTo(files_path, true);
 				Console.WriteLine("Copying "+patch_path+" to "+files_path);
 				
 			}
