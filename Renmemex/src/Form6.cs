@@ -44,7 +44,6 @@ namespace Renmemex
             int dim = 0;
             panel1.SuspendLayout();
             int pointer;
-            String start;
 
             foreach (string key in Toolkit.wordList)
             {

@@ -167,7 +167,6 @@ namespace Renmemex
 			int myCnt = cnt++;
 			bool Status;
 			String _SubNodeName;
-			String _ParentNodeName;
 			String _GrandParent;
 			String nodeName = aNode.Name;
 
