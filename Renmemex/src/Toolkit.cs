@@ -289,23 +289,23 @@ namespace Renmemex
 			if(Form1.DEBUG>=1)
 				Console.WriteLine("DBSAVEDATA 1d : "+saveTemp[6]);
 			s=String.Join("\t",saveTemp);
-			
-			record=padString(s,RecordSize);
-
-			s=saveTemp[0]+"\t"+saveTemp[5]+"\t";
-			profileRecord=padString(s,RecordSize2);
-			s=saveTemp[0]+"\t\t";
-			emptyProfileRecord=padString(s,RecordSize2);
-			if(Encoding.UTF8.GetByteCount(String.Join("\t",saveTemp))>RecordSize)
+			if(Encoding.UTF8.GetByteCount(s)>RecordSize)
 			{
 				MessageBox.Show(String.Format("Error: Cannot save. Max size of entry must be less than {0} bytes.",RecordSize.ToString()));
 				return false;
 			}
-			if(Encoding.UTF8.GetByteCount(saveTemp[0]+"\t"+saveTemp[5]+"\t")>RecordSize2)
+			
+			record=padString(s,RecordSize);
+
+			s=saveTemp[0]+"\t"+saveTemp[5]+"\t";
+			if(Encoding.UTF8.GetByteCount(s)>RecordSize2)
 			{
 				MessageBox.Show(String.Format("Error: Cannot save. Max size of profile entry must be less than {0} bytes.",RecordSize2.ToString()));
 				return false;
 			}
+			profileRecord=padString(s,RecordSize2);
+			s=saveTemp[0]+"\t\t";
+			emptyProfileRecord=padString(s,RecordSize2);
 
 
 			if(Form1.DEBUG>=1)
